@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Clock : MonoBehaviour {
+
+    public float seconds;
+
+    public void AddTime(float time)
+    {
+        seconds += time;
+    }
+}
