@@ -37,13 +37,12 @@ public static class Example
 		PlayerPrefs.SetInt(GameConst.HIGHTSCORE, 42);
 		BuildScene(0.3f);
 		for (int i = 0; i < 30; ++i) Frame(0.25f);
-		Console.WriteLine($"Nodes: {scene.Count(o => o.name == "NodeGood")} good, {scene.Count(o => o.name == "NodeBad")} bad; pickups: {scene.Count(o => o.name == "MoreTime")}");
+		Console.WriteLine($"Nodes: {scene.Count(o => o.name == "NodeGood")} good, {scene.Count(o => o.name == "NodeBad")} bad");
 		var player = Find(GameConst.PLAYER).GetComponent<Collider>();
 		Find("MoreTime").SendMessage("OnTriggerEnter", player);
 		Find("KillZone").SendMessage("OnTriggerEnter", player);
 		var effect = Find("Effect").transform;
 		for (int i = 0; i < 5; ++i) Frame(0.25f);
-		Console.WriteLine($"Clock: {Find("Clock").GetComponent<Clock>().seconds} s; effect rose to y {effect.position.y:0.000}, gone: {Find("Effect") == null}");
-		Console.WriteLine($"Player removed: {Find(GameConst.PLAYER) == null}; high score: {Find("Label").GetComponent<UILabel>().text}");
+		Console.WriteLine($"Clock: {Find("Clock").GetComponent<Clock>().seconds} s; effect rose to {effect.position.y:0.000}, gone: {Find("Effect") == null}; player removed: {Find(GameConst.PLAYER) == null}; high score: {Find("Label").GetComponent<UILabel>().text}");
 	}
 }

@@ -41,6 +41,7 @@ public class Lane : MonoBehaviour
 
     void Update()
     {
+        nodes.RemoveAll(node => node == null);
         for (int i = 0; i < nodes.Count; ++i)
         {
             if (nodes[i] != null)

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UILabel, outside code that is not here: only the text that the label shows.
+// Stand-in for NGUI's UILabel, which is not here: only its text.
 using UnityEngine;
 
 public class UILabel : MonoBehaviour

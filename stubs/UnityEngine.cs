@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not here: the members that the scripts, example and tests call, and the frame loop.
+// Stand-in for the Unity engine, which is not here: called members and the frame loop.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -17,9 +17,8 @@ public static class Time { public static float time, deltaTime; }
 
 public static class Random
 {
-	static readonly System.Random random = new();
-	public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
-	public static int Range(int min, int max) => random.Next(min, max);
+	public static float Range(float min, float max) => min + (float)System.Random.Shared.NextDouble() * (max - min);
+	public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
 }
 
 public static class PlayerPrefs
@@ -56,6 +55,8 @@ public class GameObject : Object
 	public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 	public static GameObject Find(string name) => scene.Find(o => o.name == name);
+	public static bool operator ==(GameObject a, GameObject b) => ReferenceEquals(a?.destroyAt <= Time.time ? null : a, b?.destroyAt <= Time.time ? null : b);
+	public static bool operator !=(GameObject a, GameObject b) => !(a == b);
 
 	public void SendMessage(string methodName, params object[] value)
 	{

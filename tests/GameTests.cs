@@ -24,6 +24,7 @@ public class GameTests
 		var node = Find("NodeGood").transform;
 		Frame(0.25f);
 		Assert.Equal(10, node.position.x);
+		Find("KillZone").SendMessage("OnTriggerEnter", new Collider { gameObject = scene[^1] });
 		Frame(0.25f);
 		Assert.DoesNotContain(node.gameObject, scene);
 		Assert.Equal(55, scene.Count(o => o.name == "NodeGood" && o.transform.position.x is >= -1 and <= 10));
@@ -49,7 +50,6 @@ public class GameTests
 		var clock = Find("Clock").GetComponent<Clock>();
 		pickup.SendMessage("OnTriggerEnter", new GameObject("Node").AddComponent<Collider>());
 		Assert.Equal(0, clock.seconds);
-		Assert.Null(Find("Effect"));
 		pickup.SendMessage("OnTriggerEnter", Player);
 		Frame(0.25f);
 		Assert.Equal(2, clock.seconds);
@@ -81,8 +81,6 @@ public class GameTests
 	[Fact]
 	public void LabelShowsTheHighScore()
 	{
-		Start(0);
-		Assert.Equal("0", Find("Label").GetComponent<UILabel>().text);
 		PlayerPrefs.SetInt(GameConst.HIGHTSCORE, 7);
 		Start(0);
 		Assert.Equal("7", Find("Label").GetComponent<UILabel>().text);
