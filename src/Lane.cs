@@ -77,7 +77,7 @@ public class Lane : MonoBehaviour
         }
         Vector3 pos = new Vector3(x, transform.position.y, transform.position.z);
 
-        GameObject nextNode = (GameObject)GameObject.Instantiate(
+        GameObject nextNode = GameObject.Instantiate(
             Random.Range(0f, 1f) > badChance ? nodeGoodPrefab : nodeBadPrefab,
             pos,
             Quaternion.identity);
