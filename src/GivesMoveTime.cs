@@ -7,7 +7,7 @@ public class GivesMoveTime : MonoBehaviour {
     private void OnTriggerEnter(Collider other)
     {
         // Matches by object name, so only an object named exactly Player collects the bonus.
-        if (other.name == "Player")
+        if (other.name == GameConst.PLAYER)
         {
             GameObject.Find("Clock").GetComponent<Clock>().AddTime(timeBonus);
             GameObject.Instantiate(effect,new Vector3(transform.position.x,2,transform.position.z),Quaternion.identity);
